@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class PlayerController : MonoBehaviour
 {
-    Rigidbody planeRigidbody;
+    Rigidbody shipRigidbody;
 
     void Start()
     {
-        planeRigidbody = GetComponent<Rigidbody>();
+        shipRigidbody = GetComponent<Rigidbody>();
     }
 
     void FixedUpdate()
@@ -15,7 +15,7 @@ public class PlayerController : MonoBehaviour
         { 
             float horizontalInput = Input.GetAxis("Horizontal");
             float verticalInput = Input.GetAxis("Vertical");
-            planeRigidbody.velocity = new Vector3(2.0f * horizontalInput, 0, 2.0f * verticalInput);
+            shipRigidbody.velocity = new Vector3(2.0f * horizontalInput, 0, 2.0f * verticalInput);
             transform.SetPositionAndRotation(new Vector3(Mathf.Clamp(transform.position.x, -2.9f, 2.9f), 0, Mathf.Clamp(transform.position.z, 0, 4.5f)), Quaternion.Euler(0, 0, -45.0f * horizontalInput));
         }
     }
